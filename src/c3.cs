@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class c3 : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		// Whichever of b2 or c3 starts last decides the value left in A1.Truck.
+		A1.Truck=2;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
